@@ -9,10 +9,7 @@ using System.IO.Pipes;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 using Ionic.Zip;
-using Recognition;
-using STFX;
 using STFXmlParser;
-using Calclient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PdfDocument;
@@ -188,9 +185,9 @@ namespace CalcHelper
       {
         pdf.pageNav = navMode;
 
-        // In pdfAll mode the current page is kept. Only the page number and nav mode displays are
+        // In page mode the current page is kept. Only the page number and nav mode displays are
         // updated.
-        if( pdf.pageNav != Pdf.pageNavMode.pdfAll )
+        if( pdf.pageNav != Pdf.pageNavMode.page )
         {
           pdf.boxedPageList = pa.GetBoxedPageList( navMode.ToString() );
           pdf.boxedPageIndex = 0;
@@ -200,7 +197,7 @@ namespace CalcHelper
 
           // Also sets Pdf[x].curPage
           pdf.ShowPage( ref docFile.hPdf, ( int )pdf.curPage, true, ref pa );
-        } // if( pdf.pageNav != Pdf.pageNavMode.pdfAll )
+        } // if( pdf.pageNav != Pdf.pageNavMode.page )
 
         ProcessPageNum( ref pdf );
         
