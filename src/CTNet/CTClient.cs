@@ -492,12 +492,14 @@ namespace CTNet
                     string jsonStr = Encoding.ASCII.GetString(statObj.BufStream.ToArray());
                     statObj.BufStream.Close();
                     statObj.message = JsonConvert.DeserializeObject<CTMessage>(jsonStr);
+                    // Reset before the message is processed, so that the signal a ConnectAck sets
+                    // stays set until StartClient's wait has seen it.
+                    receiveMsgDone.Reset();
                     ProcessMessage(skt, statObj.message);
 
                     // A new header read is posted only after the message has been processed.
                     // Messages are therefore handled one at a time, in order, on the socket
                     // callback thread.
-                    receiveMsgDone.Reset();
                     ReceiveAsync(skt);
                 }
             }
