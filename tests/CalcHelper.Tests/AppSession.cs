@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using CTNet;
+using Newtonsoft.Json;
+
+namespace CalcHelper.Tests
+{
+    /// <summary>
+    /// A loopback listener in the editor's place: it writes the port file, answers Connect with
+    /// ConnectAck, keeps every message Calc Helper sends and sends the editor's notices.
+    /// </summary>
+    public sealed class EditorListener : IDisposable
+    {
+        public const string PortFile = @"C:\temp\CalcHelper\.calctools";
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly List<CTMessage> received = new List<CTMessage>();
+        private Socket socket;
+
+        public EditorListener()
+        {
+            listener.Start();
+            File.WriteAllText(PortFile, ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public List<CTMessage> Received
+        {
+            get { lock (received) { return received.ToList(); } }
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                socket = listener.AcceptSocket();
+                while (true)
+                {
+                    byte[] body = Read(BitConverter.ToInt32(Read(4), 0));
+                    CTMessage msg = JsonConvert.DeserializeObject<CTMessage>(Encoding.ASCII.GetString(body));
+                    lock (received) { received.Add(msg); }
+                    if (msg.Command == "Connect")
+                    {
+                        // An answer sent at once can be missed by StartClient's wait.
+                        Thread.Sleep(300);
+                        Send("ConnectAck", "");
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // The connection closed.
+            }
+        }
+
+        private byte[] Read(int len)
+        {
+            byte[] buf = new byte[len];
+            for (int n = 0; n < len;)
+            {
+                int r = socket.Receive(buf, n, len - n, SocketFlags.None);
+                if (r == 0) throw new IOException("closed");
+                n += r;
+            }
+            return buf;
+        }
+
+        public void Send(string command, string fileName, string data = "")
+        {
+            var msg = new CTMessage { Id = "VSC", Command = command, FileName = fileName, Data = data };
+            byte[] body = Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(msg));
+            lock (listener)
+            {
+                socket.Send(BitConverter.GetBytes(body.Length).Concat(body).ToArray());
+            }
+        }
+
+        public void Dispose()
+        {
+            socket?.Close();
+            listener.Stop();
+        }
+    }
+
+    /// <summary>
+    /// Calc Helper started as Program starts it, on a copy of the sample, against an
+    /// EditorListener. Dialogs that open are recorded and closed, unless OnDialog handles them.
+    /// </summary>
+    public sealed class AppSession : IDisposable
+    {
+        // Where Form1 reads the snippet files; on Linux, file names in the current folder.
+        public const string CodeSnippetsFile = @"\\fileserver.example\Updates\VisualStudioCode\snippets.json";
+        public const string FcnSnippetsFile = @"\\fileserver.example\Updates\VisualStudioCode\functions.json";
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "calchelpertests", Guid.NewGuid().ToString("N"));
+        public readonly string JsFile;
+        public readonly EditorListener Editor;
+        public readonly Form1 Form;
+        public readonly List<string> Dialogs = new List<string>();
+        public Func<Form, bool> OnDialog;
+        private readonly System.Threading.Timer dialogCloser;
+        private readonly HashSet<Form> closing = new HashSet<Form>();
+
+        public AppSession()
+        {
+            Directory.CreateDirectory(Folder);
+            foreach (string f in Directory.GetFiles(DocumentTests.SampleDir))
+            {
+                File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
+            }
+            JsFile = Path.Combine(Folder, "abcd1234.js");
+            File.Copy(Path.Combine(Folder, "snippets.json"), CodeSnippetsFile, true);
+            File.Copy(Path.Combine(Folder, "functions.json"), FcnSnippetsFile, true);
+            Editor = new EditorListener();
+            dialogCloser = new System.Threading.Timer(CloseDialogs, null, 100, 100);
+
+            // One CTClient per process is what the program knows: its static wait handles start
+            // unset there.
+            foreach (string name in new[] { "connectDone", "sendMsgDone", "receiveMsgDone" })
+            {
+                ((ManualResetEvent)typeof(CTClient).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Reset();
+            }
+            string[] args = { JsFile, "VSC" };
+            Type program = typeof(Form1).Assembly.GetType("CalcHelper.Program");
+            if (!(bool)program.GetMethod("ProcessArgs").Invoke(null, new object[] { args }))
+            {
+                throw new InvalidOperationException("ProcessArgs refused the launch: " + string.Join(" | ", Dialogs));
+            }
+            Form = new Form1(args);
+            Form.Show();
+            Pump(() => Get<object>("docFile") != null || !Form.Visible);
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
+        }
+
+        /// <summary>
+        /// Runs one of Form1's handlers, or any of its methods, by name.
+        /// </summary>
+        public object Call(string method, params object[] args)
+        {
+            return typeof(Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(Form, args);
+        }
+
+        public void Click(string item)
+        {
+            Get<ToolStripItem>(item).PerformClick();
+            Pump(() => false, 50);
+        }
+
+        /// <summary>
+        /// Processes window messages until the condition holds or the time is up.
+        /// </summary>
+        public static bool Pump(Func<bool> until, int ms = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (until()) return true;
+                Thread.Sleep(10);
+            }
+            return until();
+        }
+
+        public CTMessage WaitFor(string command, int ms = 10000)
+        {
+            Pump(() => Editor.Received.Any(m => m.Command == command), ms);
+            return Editor.Received.LastOrDefault(m => m.Command == command);
+        }
+
+        private void CloseDialogs(object state)
+        {
+            Form[] forms;
+            try
+            {
+                forms = Application.OpenForms.Cast<Form>().ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                return;
+            }
+            foreach (Form f in forms)
+            {
+                if (!f.Modal || !f.IsHandleCreated || closing.Contains(f)) continue;
+                if (OnDialog != null && OnDialog(f)) continue;
+                FieldInfo boxText = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                string text = boxText != null ? (string)boxText.GetValue(f) : string.Join("\n", f.Controls.OfType<Label>().Select(l => l.Text));
+                lock (Dialogs) { Dialogs.Add(text); }
+                closing.Add(f);
+                f.BeginInvoke(new Action(f.Close));
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!Form.IsDisposed)
+            {
+                Form.Close();
+                Form.Dispose();
+            }
+            dialogCloser.Dispose();
+            Editor.Dispose();
+            Directory.Delete(Folder, true);
+        }
+    }
+}
