@@ -47,7 +47,7 @@ namespace CalcHelper
 
                         case verifyFile.notDocFile:
                             MessageBox.Show("  Calc Helper launched from an editor file not belonging to a" +
-                                            "\n  document:\n\n  " + Form1.vscFileInfo.workFolderTmp + "\n\n  Launch will be " +
+                                            "\n  document:\n\n  " + Form1.vscFileInfo.fileTmp + "\n\n  Launch will be " +
                                             "aborted.", "Calc Helper Launch Error:",
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;

@@ -29,6 +29,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json;
+using CTNet;
 
 namespace CalcToolServer
 {
@@ -147,7 +148,7 @@ namespace CalcToolServer
                     if (message.Command == "Connect")
                     {
                         // CTClient arms its wait for ConnectAck only after its own Connect send
-                        // has completed; an ack that comes sooner can be lost (formats.md 3.4).
+                        // has completed; an ack that comes sooner can be lost.
                         Thread.Sleep(300);
                         Send("ConnectAck", "", "");
                     }
@@ -317,26 +318,6 @@ namespace CalcToolServer
             {
                 Console.WriteLine("Could not copy {0} to {1}: {2}", source, destination, exc.Message);
             }
-        }
-    }
-
-    // The message both sides exchange, with the same fields as CTNet.CTMessage.
-    public class CTMessage
-    {
-        public string Id { get; set; }
-        public string Command { get; set; }
-        public string FileName { get; set; }
-        public string Status { get; set; }
-        public string Data { get; set; }
-        public int hWnd;
-        public CTMessage()
-        {
-            this.Id = "";
-            this.Command = "";
-            this.FileName = "";
-            this.Status = "";
-            this.Data = "";
-            this.hWnd = 0;
         }
     }
 }
