@@ -696,11 +696,12 @@ namespace CalcHelper
                 }
             }
 
-            // Setup codeNav listbox data sources (event is triggered at binding)
-            CodeNavListSelectMode(codeNavList.all, false);  // Deselect so first item is not selected
+            // Setup codeNav listbox data sources (binding selects the first item, and Mono throws
+            // when a list is bound in SelectionMode.None)
             docFcnList.DataSource = _docFile.codeNavDocFcns;
             comMarkerList.DataSource = _docFile.codeNavComMarkers;
             orphanBoxList.DataSource = _docFile.codeNavOrphanBoxes;
+            CodeNavListSelectMode(codeNavList.all, false);  // Deselect so first item is not selected
             CodeNavListSelectMode(codeNavList.all, true);
             // -1 means no list item has been picked yet.
             codeNavFcnListIndex = -1;
