@@ -211,7 +211,14 @@ namespace CalcToolServer
                 case "BoxSelDOC":
                 case "GotoCode":
                 case "GotoCodeCloseFind":
-                    string text = (string)editorForm.Invoke(new Func<string>(Clipboard.GetText));
+                    // Calc Helper's claim of the clipboard can reach the X server after this
+                    // message reaches us (the first time it takes it), so an empty read is retried.
+                    string text = "";
+                    for (int i = 0; i < 20 && text.Length == 0; i++)
+                    {
+                        Thread.Sleep(i == 0 ? 0 : 50);
+                        text = (string)editorForm.Invoke(new Func<string>(Clipboard.GetText));
+                    }
                     line += " clipboard=" + text;
                     break;
             }
