@@ -310,7 +310,16 @@ namespace CTNet
             if (bSend)
             {
                 SetVscodeFocus();
-                SendKeys.Send(s);
+                try
+                {
+                    SendKeys.Send(s);
+                }
+                catch (ArgumentException exc)
+                {
+                    // Mono's SendKeys takes only key names in braces, such as {ENTER}, so it refuses
+                    // these, and it would type only into this program's own windows anyway.
+                    MessageBox.Show(exc.ToString(), "CTClient-SendGroupingKey():", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
         // For vscode, a find wiget must be closed explicitly
