@@ -204,6 +204,9 @@ namespace CalcHelper.Tests
         {
             if (!Form.IsDisposed)
             {
+                // Under Mono the Tool Belt, an owned window, does not close with Form1, and its
+                // handlers on Calc Helper's static events would outlive the session.
+                Get<Form>("toolBelt")?.Close();
                 Form.Close();
                 Form.Dispose();
             }
