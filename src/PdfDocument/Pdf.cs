@@ -779,7 +779,7 @@ namespace PdfDocument {
                 pt.Y = (int)((float)(vH - bMap.Height) / 2.0F);
             }
 
-            if (vW > bMap.Width) {
+            if (vW >= bMap.Width) {
                 pt.X = (int)((float)(vW - bMap.Width) / 2.0F);
             }
 

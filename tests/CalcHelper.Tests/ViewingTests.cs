@@ -316,6 +316,41 @@ namespace CalcHelper.Tests
             }
         }
 
+        // Resizing the window (which is also what minimize, maximize and restore are under Mono) and
+        // dragging the splitter redraw the pages in their panes: a page that fills the width of the
+        // restored window is drawn from its left edge, not at the offset that centered it in the
+        // bigger one.
+        [Fact]
+        public void ResizingTheWindowAndDraggingTheSplitterRedrawThePages()
+        {
+            using (var app = new AppSession())
+            {
+                app.Form.Size = new Size(1016, 839);
+                app.Click("fullWidthBtn");
+                PictureBox picture = app.Get<PictureBox>("pictureBox1");
+                Assert.Equal(0, picture.Left);
+
+                app.Form.Size = new Size(1616, 839);
+                AppSession.Pump(() => picture.Left > 0, 2000);
+                Assert.Equal((fitWidth(app.Get<Panel>("panel1")) - picture.Width) / 2, picture.Left);
+                app.Form.Size = new Size(1016, 839);
+                AppSession.Pump(() => picture.Left == 0, 2000);
+                Assert.Equal(0, picture.Left);
+
+                app.Click("splitVertBtn");
+                var split = app.Get<SplitContainer>("splitContainer1");
+                Panel panel2 = app.Get<Panel>("panel2");
+                int before = Picture(app, "pictureBox2").Width;
+                split.SplitterDistance = 300;
+                app.Call("splitContainer1_SplitterMoving", split, new SplitterCancelEventArgs(0, 0, 300, 0));
+                app.Call("splitContainer1_SplitterMoved", split, new SplitterEventArgs(0, 0, 300, 0));
+                // The wider right pane fits its page again, to its width or its height.
+                Assert.True(Picture(app, "pictureBox2").Width > before);
+                Assert.True(Picture(app, "pictureBox2").Width == panel2.Width - 2 || Picture(app, "pictureBox2").Height == panel2.Height - 2);
+                Assert.Empty(app.Dialogs);
+            }
+        }
+
         // Job: the window's place and size are saved (Properties.Settings, to the user's config file)
         // when it closes and restored at the next start; the files extracted from the zip are removed
         // at close.
