@@ -114,6 +114,7 @@ namespace CalcHelper.Tests
                 var handled = new HashSet<Form>();
                 app.OnDialog = f =>
                 {
+                    if (!(f is GoToPage || f is GoToBoxedPage)) return false;
                     if (handled.Add(f))
                     {
                         // Typed into the dialog on its own thread; it stays open until OK is taken.
