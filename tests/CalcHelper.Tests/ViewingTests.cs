@@ -64,35 +64,27 @@ namespace CalcHelper.Tests
                 foreach (string pane in new[] { "", "2" })
                 {
                     Keys mod = pane == "" ? Keys.Control : Keys.Alt;
-                    Action<string, bool, bool> expect = (page, back, forward) =>
+                    foreach (string step in new[] { "nextPageBtn 2", "lastPageToolStripMenuItem 3", "PageUp 2", "Home 1",
+                        "PageDown 2", "nextPageToolStripMenuItem 3", "prevPageBtn 2", "previousPageToolStripMenuItem 1",
+                        "lastPageBtn 3", "firstPageToolStripMenuItem 1", "lastPageBtn 3", "firstPageBtn 1" })
                     {
-                        Assert.Equal("Page " + page + " of 3", Label(app, "pageLabel" + pane));
+                        string[] item = step.Split(' ');
+                        Keys key;
+                        if (Enum.TryParse(item[0], out key))
+                        {
+                            Key(app, mod | key);
+                        }
+                        else
+                        {
+                            app.Click(item[0] + pane);
+                        }
+                        bool back = item[1] != "1", forward = item[1] != "3";
+                        Assert.Equal("Page " + item[1] + " of 3", Label(app, "pageLabel" + pane));
                         Assert.Equal(new[] { back, back, back, back, forward, forward, forward, forward },
                             new[] { "firstPageBtn", "prevPageBtn", "firstPageToolStripMenuItem", "previousPageToolStripMenuItem",
                                     "nextPageBtn", "lastPageBtn", "nextPageToolStripMenuItem", "lastPageToolStripMenuItem" }
                                 .Select(n => Enabled(app, n + pane)));
-                    };
-                    expect("1", false, true);
-                    app.Click("nextPageBtn" + pane);
-                    expect("2", true, true);
-                    app.Click("lastPageToolStripMenuItem" + pane);
-                    expect("3", true, false);
-                    Key(app, mod | Keys.PageUp);
-                    expect("2", true, true);
-                    Key(app, mod | Keys.Home);
-                    expect("1", false, true);
-                    Key(app, mod | Keys.PageDown);
-                    app.Click("nextPageToolStripMenuItem" + pane);
-                    expect("3", true, false);
-                    app.Click("prevPageBtn" + pane);
-                    app.Click("previousPageToolStripMenuItem" + pane);
-                    expect("1", false, true);
-                    app.Click("lastPageBtn" + pane);
-                    app.Click("firstPageToolStripMenuItem" + pane);
-                    expect("1", false, true);
-                    app.Click("lastPageBtn" + pane);
-                    app.Click("firstPageBtn" + pane);
-                    expect("1", false, true);
+                    }
                 }
                 // Each pane kept its own page.
                 app.Click("nextPageBtn");
@@ -278,6 +270,7 @@ namespace CalcHelper.Tests
         {
             using (var app = new AppSession())
             {
+                app.Form.Size = new Size(1016, 839);
                 var split = app.Get<SplitContainer>("splitContainer1");
                 app.Click("chkboxPageToolStripMenuItem");
                 app.Click("nextPageBtn");
