@@ -90,10 +90,55 @@ namespace CalcHelper.Tests
     }
 
     /// <summary>
-    /// Calc Helper started as Program starts it, on a copy of the sample, against an
-    /// EditorListener. Dialogs that open are recorded and closed, unless OnDialog handles them.
+    /// Records the text of every modal dialog that opens (MessageForm, MessageBox) and closes it,
+    /// unless OnDialog handles it.
     /// </summary>
-    public sealed class AppSession : IDisposable
+    public class DialogCloser : IDisposable
+    {
+        public readonly List<string> Dialogs = new List<string>();
+        public Func<Form, bool> OnDialog;
+        private readonly System.Threading.Timer dialogCloser;
+        private readonly HashSet<Form> closing = new HashSet<Form>();
+
+        public DialogCloser()
+        {
+            dialogCloser = new System.Threading.Timer(CloseDialogs, null, 100, 100);
+        }
+
+        private void CloseDialogs(object state)
+        {
+            Form[] forms;
+            try
+            {
+                forms = Application.OpenForms.Cast<Form>().ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                return;
+            }
+            foreach (Form f in forms)
+            {
+                if (!f.Modal || !f.IsHandleCreated || closing.Contains(f)) continue;
+                if (OnDialog != null && OnDialog(f)) continue;
+                FieldInfo boxText = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                string text = boxText != null ? (string)boxText.GetValue(f) : string.Join("\n", f.Controls.OfType<Label>().Select(l => l.Text));
+                lock (Dialogs) { Dialogs.Add(text); }
+                closing.Add(f);
+                f.BeginInvoke(new Action(f.Close));
+            }
+        }
+
+        public virtual void Dispose()
+        {
+            dialogCloser.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Calc Helper started as Program starts it, on a copy of the sample, against an
+    /// EditorListener.
+    /// </summary>
+    public sealed class AppSession : DialogCloser
     {
         // Where Form1 reads the snippet files; on Linux, file names in the current folder.
         public const string CodeSnippetsFile = @"\\fileserver.example\Updates\VisualStudioCode\snippets.json";
@@ -102,10 +147,6 @@ namespace CalcHelper.Tests
         public readonly string JsFile;
         public readonly EditorListener Editor;
         public readonly Form1 Form;
-        public readonly List<string> Dialogs = new List<string>();
-        public Func<Form, bool> OnDialog;
-        private readonly System.Threading.Timer dialogCloser;
-        private readonly HashSet<Form> closing = new HashSet<Form>();
 
         public AppSession()
         {
@@ -118,7 +159,6 @@ namespace CalcHelper.Tests
             File.Copy(Path.Combine(Folder, "snippets.json"), CodeSnippetsFile, true);
             File.Copy(Path.Combine(Folder, "functions.json"), FcnSnippetsFile, true);
             Editor = new EditorListener();
-            dialogCloser = new System.Threading.Timer(CloseDialogs, null, 100, 100);
 
             // One CTClient per process is what the program knows: its static wait handles start
             // unset there.
@@ -177,30 +217,7 @@ namespace CalcHelper.Tests
             return Editor.Received.LastOrDefault(m => m.Command == command);
         }
 
-        private void CloseDialogs(object state)
-        {
-            Form[] forms;
-            try
-            {
-                forms = Application.OpenForms.Cast<Form>().ToArray();
-            }
-            catch (InvalidOperationException)
-            {
-                return;
-            }
-            foreach (Form f in forms)
-            {
-                if (!f.Modal || !f.IsHandleCreated || closing.Contains(f)) continue;
-                if (OnDialog != null && OnDialog(f)) continue;
-                FieldInfo boxText = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                string text = boxText != null ? (string)boxText.GetValue(f) : string.Join("\n", f.Controls.OfType<Label>().Select(l => l.Text));
-                lock (Dialogs) { Dialogs.Add(text); }
-                closing.Add(f);
-                f.BeginInvoke(new Action(f.Close));
-            }
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             if (!Form.IsDisposed)
             {
@@ -210,7 +227,7 @@ namespace CalcHelper.Tests
                 Form.Close();
                 Form.Dispose();
             }
-            dialogCloser.Dispose();
+            base.Dispose();
             Editor.Dispose();
             Directory.Delete(Folder, true);
         }

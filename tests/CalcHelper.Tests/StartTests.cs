@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using PdfDocument;
 using Xunit;
@@ -19,6 +20,29 @@ namespace CalcHelper.Tests
                 Assert.Equal("Connected To Vscode File", app.Get<ToolStripLabel>("vsCodeIconLbl").ToolTipText);
                 Assert.Equal("Connect", app.Editor.Received[0].Command);
                 Assert.Empty(app.Dialogs);
+            }
+        }
+
+        // A launch that Program's checks refuse ends in its own message, and no window opens.
+        [Theory]
+        [InlineData("abcd1234.js|XYZ", "incorrect second argument")]
+        [InlineData("abc1234.js|VSC", "not belonging to a\n  document:\n\n  /tmp/abc1234.js")]
+        [InlineData("abcd1234.js", "launched with 1 arguments where 2 were expected")]
+        [InlineData("abcd1234.js|VSC|noport", "port number file can not be located")]
+        public void RefusesALaunchWithItsOwnMessage(string launch, string message)
+        {
+            string[] args = launch.Split('|');
+            args[0] = Path.Combine("/tmp", args[0]);
+            if (args.Length == 3)
+            {
+                File.Delete(EditorListener.PortFile);
+                args = new[] { args[0], args[1] };
+            }
+            using (var closer = new DialogCloser())
+            {
+                object launched = typeof(Form1).Assembly.GetType("CalcHelper.Program").GetMethod("ProcessArgs").Invoke(null, new object[] { args });
+                Assert.False((bool)launched);
+                Assert.Contains(message, Assert.Single(closer.Dialogs));
             }
         }
     }
