@@ -697,10 +697,10 @@ namespace CalcHelper
             }
 
             // Setup codeNav listbox data sources (event is triggered at binding)
-            CodeNavListSelectMode(codeNavList.all, false);  // Deselect so first item is not selected
             docFcnList.DataSource = _docFile.codeNavDocFcns;
             comMarkerList.DataSource = _docFile.codeNavComMarkers;
             orphanBoxList.DataSource = _docFile.codeNavOrphanBoxes;
+            CodeNavListSelectMode(codeNavList.all, false);  // Deselect so first item is not selected
             CodeNavListSelectMode(codeNavList.all, true);
             // -1 means no list item has been picked yet.
             codeNavFcnListIndex = -1;
