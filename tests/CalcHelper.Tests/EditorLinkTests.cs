@@ -176,7 +176,7 @@ namespace CalcHelper.Tests
             using (var app = new AppSession())
             {
                 string other = Path.Combine(app.Folder, "other1234.js");
-                app.Click("docBoxSelToolStripMenuItem");
+                DocumentMode(app);
                 app.Click("codeNavToolStripMenuItem");
 
                 Tell(app, "OpenDoc", other);
@@ -242,7 +242,8 @@ namespace CalcHelper.Tests
                 Assert.False(app.Get<ToolStripButton>("refreshBtn").Enabled);
                 Assert.False(app.Get<ToolStripButton>("orphanBoxesBtn").Enabled);
 
-                app.Editor.Send("SaveDoc", app.JsFile);
+                Tell(app, "SaveDoc", app.JsFile);
+                Assert.False(app.Get<ToolStripButton>("refreshBtn").Enabled);
                 Tell(app, "CBCBoxSelOff", app.JsFile);
                 Assert.Equal(boxSelDest.off, Client(app).boxSelClient);
                 Assert.True(app.Get<ToolStripButton>("refreshBtn").Enabled);
@@ -350,7 +351,7 @@ namespace CalcHelper.Tests
         {
             using (var app = new AppSession())
             {
-                app.Click("docBoxSelToolStripMenuItem");
+                DocumentMode(app);
                 app.Click("fcnPickToolStripMenuItem");
                 ToolBelt toolBelt = app.Get<ToolBelt>("toolBelt");
                 Assert.Equal(ToolBelt.tbTabPage.fcnPick, toolBelt.tabPage);
@@ -397,7 +398,7 @@ namespace CalcHelper.Tests
                 Assert.Contains(app.Dialogs, d => d.Contains("JsonReaderException"));
                 Assert.Contains(app.Dialogs, d => d.Contains("Calc Helper can not locate this Snippet Extension JSON file"));
 
-                app.Click("docBoxSelToolStripMenuItem");
+                DocumentMode(app);
                 app.Click("fcnPickToolStripMenuItem");
                 ToolBelt toolBelt = app.Get<ToolBelt>("toolBelt");
                 Assert.Equal("Calc Helper was not able to load the Function Picker code snippets", TbGet<Label>(toolBelt, "fcnSnipPickSelLbl").Text);
@@ -411,6 +412,19 @@ namespace CalcHelper.Tests
                 app.Click("codeNavToolStripMenuItem");
                 Assert.Equal("GotoCode box99", Navigate(app, "orphanBoxList", 0));
             }
+        }
+
+        /// <summary>
+        /// Puts Calc Helper in Document box selection mode, unless the saved startup setting has
+        /// already done so (the menu item toggles).
+        /// </summary>
+        private static void DocumentMode(AppSession app)
+        {
+            if (Client(app).boxSelClient != boxSelDest.document)
+            {
+                app.Click("docBoxSelToolStripMenuItem");
+            }
+            Assert.Equal(boxSelDest.document, Client(app).boxSelClient);
         }
 
         private static CTClient Client(AppSession app)
