@@ -23,6 +23,14 @@ namespace CalcHelper
         {
             if (e == null) return;
 
+            // The notices arrive on CTClient's receive thread; they are handled on the window's
+            // own thread, one at a time and in order, as CTClient waits for each.
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler<CtClientArgs>(ctClient_CtClientEvent), sender, e);
+                return;
+            }
+
             switch (e.eventType)
             {
                 case ctEvent.cbcBoxSelReq:

@@ -306,13 +306,8 @@ namespace CalcHelper.Tests
                     app.Form.FormClosing += (sender, e) => closed = true;
                     if (close == "Disconnecting")
                     {
-                        // Closing runs on the receive thread: wait for it without running the
-                        // window's messages.
                         app.Editor.Send(close, app.JsFile);
-                        for (DateTime end = DateTime.Now.AddSeconds(10); !closed && DateTime.Now < end;)
-                        {
-                            System.Threading.Thread.Sleep(10);
-                        }
+                        AppSession.Pump(() => closed);
                     }
                     else
                     {
@@ -439,8 +434,6 @@ namespace CalcHelper.Tests
 
         /// <summary>
         /// Sends a notice and waits for the reply that Calc Helper sends when its handler is done.
-        /// The handler runs on CTClient's receive thread, so the window's messages are not run
-        /// meanwhile: the two threads would otherwise draw the page at once.
         /// </summary>
         private static CTMessage Notice(AppSession app, string command, string fileName, string data, string reply)
         {
@@ -462,12 +455,8 @@ namespace CalcHelper.Tests
 
         private static CTMessage WaitSent(AppSession app, int seen, string command)
         {
-            for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end; System.Threading.Thread.Sleep(10))
-            {
-                CTMessage sent = app.Editor.Received.Skip(seen).LastOrDefault(m => m.Command == command);
-                if (sent != null) return sent;
-            }
-            return null;
+            AppSession.Pump(() => app.Editor.Received.Skip(seen).Any(m => m.Command == command));
+            return app.Editor.Received.Skip(seen).LastOrDefault(m => m.Command == command);
         }
 
         private static Field Box(AppSession app, string box)
