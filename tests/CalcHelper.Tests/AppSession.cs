@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -10,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CTNet;
 using Newtonsoft.Json;
+using STFXmlParser;
 
 namespace CalcHelper.Tests
 {
@@ -188,6 +190,42 @@ namespace CalcHelper.Tests
         public object Call(string method, params object[] args)
         {
             return typeof(Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(Form, args);
+        }
+
+        /// <summary>
+        /// A Tool Belt field, read by name.
+        /// </summary>
+        public T Belt<T>(string field)
+        {
+            return (T)typeof(ToolBelt).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Get<ToolBelt>("toolBelt"));
+        }
+
+        /// <summary>
+        /// The field of a box of the left pane's document, by name.
+        /// </summary>
+        public Field Box(string name)
+        {
+            PageArray pa = Get<PageArray>("pa1");
+            List<Field> fields = null;
+            pa.GetFieldArrayRef(pa.GetBoxPageNum(name) - 1, ref fields);
+            return fields[pa.GetBoxFieldArrayIndex(name)];
+        }
+
+        /// <summary>
+        /// A press on the left page at from, dragged to to when they differ, as WinForms delivers
+        /// it to Form1's handlers: down, (move,) click, up.
+        /// </summary>
+        public void Mouse(Point from, Point to, MouseButtons button = MouseButtons.Left)
+        {
+            PictureBox page = Get<PictureBox>("pictureBox1");
+            var end = new MouseEventArgs(button, 1, to.X, to.Y, 0);
+            Call("pictureBox1_MouseDown", page, new MouseEventArgs(button, 1, from.X, from.Y, 0));
+            if (to != from)
+            {
+                Call("pictureBox1_MouseMove", page, end);
+            }
+            Call("pictureBox1_MouseClick", page, end);
+            Call("pictureBox1_MouseUp", page, end);
         }
 
         public void Click(string item)

@@ -91,10 +91,10 @@ namespace CalcHelper.Tests
             {
                 app.Click("docBoxSelToolStripMenuItem");
                 Assert.Equal("box1.to_f()", Sends(app, "BoxSelDOC", () => Click(app, "box1")));
-                Assert.True(Field(app, "box1").leftBoxSel);
+                Assert.True(app.Box("box1").leftBoxSel);
 
                 Click(app, "box1");
-                Assert.False(Field(app, "box1").leftBoxSel);
+                Assert.False(app.Box("box1").leftBoxSel);
                 Assert.Equal("box2.to_f()", Sends(app, "BoxSelDOC", () => Click(app, "box2")));
                 Assert.Equal(2, Count(app, "BoxSelDOC"));
             }
@@ -110,8 +110,8 @@ namespace CalcHelper.Tests
                 app.Click("docBoxSelToolStripMenuItem");
                 Lasso(app, "box1", "box2");
                 Assert.Equal(new[] { "box1", "box2" }, app.Get<Selections.BoxSelections>("boxSel").toolBeltOpWaitBoxes);
-                Assert.Equal("box1, box2", Belt<TextBoxBase>(app, "boxSelTextBox").Text);
-                Assert.True(Field(app, "box1").leftBoxSel && Field(app, "box2").leftBoxSel);
+                Assert.Equal("box1, box2", app.Belt<TextBoxBase>("boxSelTextBox").Text);
+                Assert.True(app.Box("box1").leftBoxSel && app.Box("box2").leftBoxSel);
                 AppSession.Pump(() => false, 200);
                 Assert.Equal(0, Count(app, "BoxSelDOC"));
             }
@@ -127,8 +127,8 @@ namespace CalcHelper.Tests
                 Sends(app, "BoxSelDOC", () => Click(app, "box1"));
                 Lasso(app, "box1", "box2");
                 Assert.Contains(Shown(app), d => d.Contains("All boxes must be either selected or unselected."));
-                Assert.True(Field(app, "box1").leftBoxSel);
-                Assert.False(Field(app, "box2").leftBoxSel);
+                Assert.True(app.Box("box1").leftBoxSel);
+                Assert.False(app.Box("box2").leftBoxSel);
                 Assert.Null(app.Get<ToolBelt>("toolBelt"));
             }
         }
@@ -148,7 +148,7 @@ namespace CalcHelper.Tests
                 Assert.Contains(Shown(app), d => d.Contains("Box will not be selected."));
                 Lasso(app, "box1", "box2");
                 Assert.Contains(Shown(app), d => d.Contains("Boxes will not be selected."));
-                Assert.False(Field(app, "box1").leftBoxSel || Field(app, "box2").leftBoxSel);
+                Assert.False(app.Box("box1").leftBoxSel || app.Box("box2").leftBoxSel);
                 AppSession.Pump(() => false, 200);
                 Assert.Equal(0, Count(app, "BoxSelDOC"));
             }
@@ -166,13 +166,13 @@ namespace CalcHelper.Tests
                 PictureBox page = app.Get<PictureBox>("pictureBox1");
 
                 Click(app, "box2");
-                Assert.True(Field(app, "box2").leftBoxSel);
+                Assert.True(app.Box("box2").leftBoxSel);
                 Assert.Equal("box2", tip.GetToolTip(page));
                 Assert.True(tip.Active);
 
                 Click(app, "box3");
-                Assert.False(Field(app, "box2").leftBoxSel);
-                Assert.True(Field(app, "box3").leftBoxSel);
+                Assert.False(app.Box("box2").leftBoxSel);
+                Assert.True(app.Box("box3").leftBoxSel);
                 Assert.Equal("box3", tip.GetToolTip(page));
                 AppSession.Pump(() => false, 200);
                 Assert.Equal(0, Count(app, "BoxSelDOC"));
@@ -189,9 +189,9 @@ namespace CalcHelper.Tests
             {
                 app.Click("docBoxSelToolStripMenuItem");
                 Assert.Equal("box6", Sends(app, "BoxSelDOC", () => Click(app, "box6", MouseButtons.Right)));
-                Assert.True(Field(app, "box6").rightCalcBoxSel);
+                Assert.True(app.Box("box6").rightCalcBoxSel);
                 Click(app, "box6", MouseButtons.Right);
-                Assert.False(Field(app, "box6").rightCalcBoxSel);
+                Assert.False(app.Box("box6").rightCalcBoxSel);
 
                 // box4 is a checkbox control (0), box1 dataflow (2), box2 a calc (3).
                 Assert.Equal("box4", Sends(app, "GotoCodeCloseFind", () => Click(app, "box4", MouseButtons.Right)));
@@ -224,7 +224,7 @@ namespace CalcHelper.Tests
                 Lock(app);
                 Click(app, "box4", MouseButtons.Right);
                 Assert.Contains(Shown(app), d => d.Contains("Is no longer the active Visual Studio Code file."));
-                Assert.False(Field(app, "box4").rightCtrlBoxSel || Field(app, "box6").rightCalcBoxSel);
+                Assert.False(app.Box("box4").rightCtrlBoxSel || app.Box("box6").rightCalcBoxSel);
                 AppSession.Pump(() => false, 200);
                 Assert.DoesNotContain(app.Editor.Received, m => m.Command.StartsWith("GotoCode") || m.Command == "BoxSelDOC");
             }
@@ -243,7 +243,7 @@ namespace CalcHelper.Tests
                 Lasso(app, "box1", "box2");
                 Assert.Equal("box1.to_f() + box2.to_f()", Sends(app, "BoxSelDOC", () => Press(app, "boxSelPlusBtn")));
                 Assert.Empty(app.Get<Selections.BoxSelections>("boxSel").toolBeltOpWaitBoxes);
-                Assert.Equal("", Belt<TextBoxBase>(app, "boxSelTextBox").Text);
+                Assert.Equal("", app.Belt<TextBoxBase>("boxSelTextBox").Text);
             }
         }
 
@@ -255,7 +255,7 @@ namespace CalcHelper.Tests
             {
                 app.Click("docBoxSelToolStripMenuItem");
                 app.Click("boxSelToolStripMenuItem");
-                Belt<ToolStripComboBox>(app, "boxFormatComboBox").SelectedIndex = 1;
+                app.Belt<ToolStripComboBox>("boxFormatComboBox").SelectedIndex = 1;
                 Assert.Equal("box1.to_i()", Sends(app, "BoxSelDOC", () => Click(app, "box1")));
                 Press(app, "boxUnformatQuotedToolBtn");
                 Assert.Equal("\"box2\"", Sends(app, "BoxSelDOC", () => Click(app, "box2")));
@@ -309,15 +309,15 @@ namespace CalcHelper.Tests
                 Sends(app, "BoxSelDOC", () => Click(app, "box3"));
                 Lasso(app, "box4", "box5");
                 Press(app, "boxSelAbortBtn");
-                Assert.False(Field(app, "box4").leftBoxSel || Field(app, "box5").leftBoxSel);
-                Assert.True(Field(app, "box3").leftBoxSel);
+                Assert.False(app.Box("box4").leftBoxSel || app.Box("box5").leftBoxSel);
+                Assert.True(app.Box("box3").leftBoxSel);
                 Assert.Empty(app.Get<Selections.BoxSelections>("boxSel").toolBeltOpWaitBoxes);
 
                 Lasso(app, "box4", "box5");
                 Press(app, "boxSelClearAllBtn");
-                Assert.False(Field(app, "box3").leftBoxSel || Field(app, "box4").leftBoxSel || Field(app, "box5").leftBoxSel);
+                Assert.False(app.Box("box3").leftBoxSel || app.Box("box4").leftBoxSel || app.Box("box5").leftBoxSel);
                 Assert.Empty(app.Get<Selections.BoxSelections>("boxSel").toolBeltOpWaitBoxes);
-                Assert.Equal("", Belt<TextBoxBase>(app, "boxSelTextBox").Text);
+                Assert.Equal("", app.Belt<TextBoxBase>("boxSelTextBox").Text);
             }
         }
 
@@ -349,8 +349,8 @@ namespace CalcHelper.Tests
             {
                 app.Click("docBoxSelToolStripMenuItem");
                 Lasso(app, "box4", "box5");
-                Belt<ComboBox>(app, "indBoxPrecComboBox").SelectedIndex = 0;
-                Belt<TextBox>(app, "indBoxVarTxtBox").Text = "total";
+                app.Belt<ComboBox>("indBoxPrecComboBox").SelectedIndex = 0;
+                app.Belt<TextBox>("indBoxVarTxtBox").Text = "total";
                 string nl = Environment.NewLine;
                 Assert.Equal("total = `${box4.to_i()}${box5.to_i()}`;" + nl + nl, Sends(app, "BoxSelDOC", () => Press(app, "indBoxCalcToVarBtn")));
 
@@ -374,13 +374,13 @@ namespace CalcHelper.Tests
             {
                 app.Click("docBoxSelToolStripMenuItem");
                 Lasso(app, "box4", "box5");
-                Belt<TextBox>(app, "indBoxVarTxtBox").Text = "total";
-                Belt<ComboBox>(app, "indBoxPrecComboBox").SelectedIndex = 3;
+                app.Belt<TextBox>("indBoxVarTxtBox").Text = "total";
+                app.Belt<ComboBox>("indBoxPrecComboBox").SelectedIndex = 3;
                 Press(app, "indBoxCalcToVarBtn");
                 Assert.Contains(Shown(app), d => d.Contains("The precision is 3 but the number of boxes is 2."));
 
                 Click(app, "box2");
-                Belt<ComboBox>(app, "indBoxPrecComboBox").SelectedIndex = 0;
+                app.Belt<ComboBox>("indBoxPrecComboBox").SelectedIndex = 0;
                 Press(app, "indBoxCalcFromVarBtn");
                 Assert.Contains(Shown(app), d => d.Contains("box4 vertical position differs substantially from box2."));
                 Assert.Equal(new[] { "box4", "box5", "box2" }, app.Get<Selections.BoxSelections>("boxSel").toolBeltOpWaitBoxes);
@@ -400,11 +400,11 @@ namespace CalcHelper.Tests
                 Lasso(app, "box1", "box2");
                 Click(app, "box1");
                 Assert.Equal(new[] { "box2" }, app.Get<Selections.BoxSelections>("boxSel").toolBeltOpWaitBoxes);
-                Assert.Equal("box2", Belt<TextBoxBase>(app, "boxSelTextBox").Text);
+                Assert.Equal("box2", app.Belt<TextBoxBase>("boxSelTextBox").Text);
 
                 app.Get<ToolBelt>("toolBelt").Close();
                 Assert.Null(app.Get<ToolBelt>("toolBelt"));
-                Assert.False(Field(app, "box2").leftBoxSel);
+                Assert.False(app.Box("box2").leftBoxSel);
                 Assert.Empty(app.Get<Selections.BoxSelections>("boxSel").toolBeltOpWaitBoxes);
             }
         }
@@ -433,46 +433,26 @@ namespace CalcHelper.Tests
             return property.GetValue(settings);
         }
 
-        private static Field Field(AppSession app, string box)
-        {
-            PageArray pa = app.Get<PageArray>("pa1");
-            List<Field> fields = null;
-            pa.GetFieldArrayRef(pa.GetBoxPageNum(box) - 1, ref fields);
-            return fields[pa.GetBoxFieldArrayIndex(box)];
-        }
 
         // A click on the box as Windows Forms raises it on the page: down, click, up.
         private static void Click(AppSession app, string box, MouseButtons button = MouseButtons.Left)
         {
-            RectangleF r = Field(app, box).sbox;
-            var e = new MouseEventArgs(button, 1, (int)(r.X + r.Width / 2), (int)(r.Y + r.Height / 2), 0);
-            PictureBox page = app.Get<PictureBox>("pictureBox1");
-            app.Call("pictureBox1_MouseDown", page, e);
-            app.Call("pictureBox1_MouseClick", page, e);
-            app.Call("pictureBox1_MouseUp", page, e);
+            RectangleF r = app.Box(box).sbox;
+            Point centre = new Point((int)(r.X + r.Width / 2), (int)(r.Y + r.Height / 2));
+            app.Mouse(centre, centre, button);
         }
 
-        // A drag from just above the left of one box to just below the right of another.
         private static void Lasso(AppSession app, string from, string to)
         {
-            RectangleF a = Field(app, from).sbox;
-            RectangleF b = Field(app, to).sbox;
-            PictureBox page = app.Get<PictureBox>("pictureBox1");
-            var end = new MouseEventArgs(MouseButtons.Left, 1, (int)b.Right + 2, (int)b.Bottom + 2, 0);
-            app.Call("pictureBox1_MouseDown", page, new MouseEventArgs(MouseButtons.Left, 1, (int)a.X - 2, (int)a.Y - 2, 0));
-            app.Call("pictureBox1_MouseMove", page, end);
-            app.Call("pictureBox1_MouseClick", page, end);
-            app.Call("pictureBox1_MouseUp", page, end);
+            RectangleF a = app.Box(from).sbox;
+            RectangleF b = app.Box(to).sbox;
+            app.Mouse(new Point((int)a.X - 2, (int)a.Y - 2), new Point((int)b.Right + 2, (int)b.Bottom + 2));
         }
 
-        private static T Belt<T>(AppSession app, string field)
-        {
-            return (T)typeof(ToolBelt).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app.Get<ToolBelt>("toolBelt"));
-        }
 
         private static void Press(AppSession app, string button)
         {
-            object control = Belt<object>(app, button);
+            object control = app.Belt<object>(button);
             if (control is Button b) b.PerformClick(); else ((ToolStripItem)control).PerformClick();
         }
 

@@ -38,19 +38,19 @@ namespace CalcHelper.Tests
                 Assert.Equal("boxSets|[box4,box5]![box12]", Notice(app, "CBCBoxSel", "ChkBoxSetsReq", "", "BoxSelCBC").Data);
 
                 Tell(app, "CBCBoxSets", app.JsFile, "newCBCSelIndex|1");
-                Assert.True(Box(app, "box12").leftBoxSel);
+                Assert.True(app.Box("box12").leftBoxSel);
                 Assert.Equal(3u, app.Get<Pdf>("pdf1").curPage);
 
                 Tell(app, "CBCBoxSets", app.JsFile, "setCBCState|box4,box5");
                 Assert.Equal(new[] { "box4", "box5" }, Doc(app).cbcStateBoxes);
 
                 Tell(app, "CBCBoxSets", app.JsFile, "delBoxSet|0");
-                Assert.Equal(-1, Box(app, "box4").ctrlType);
-                Assert.Equal(-1, Box(app, "box5").ctrlType);
+                Assert.Equal(-1, app.Box("box4").ctrlType);
+                Assert.Equal(-1, app.Box("box5").ctrlType);
                 Assert.Equal(new[] { "box12" }, app.Get<Selections.BoxSelections>("boxSel").cbcBoxSetsList);
 
                 Tell(app, "CBCBoxSets", app.JsFile, "delAllBoxSets|-1");
-                Assert.Equal(-1, Box(app, "box12").ctrlType);
+                Assert.Equal(-1, app.Box("box12").ctrlType);
                 Assert.Empty(app.Get<Selections.BoxSelections>("boxSel").cbcBoxSetsList);
 
                 Tell(app, "CBCBoxSelOff", app.JsFile);
@@ -73,19 +73,19 @@ namespace CalcHelper.Tests
 
                 // A click on a controlled box selects its set.
                 Assert.Equal("newCHSelIndex|0", ClickBox(app, "box5"));
-                Assert.True(Box(app, "box4").leftBoxSel && Box(app, "box5").leftBoxSel);
+                Assert.True(app.Box("box4").leftBoxSel && app.Box("box5").leftBoxSel);
                 // A lasso over a selected box takes it out of the set; a click puts it back.
                 Assert.Equal("updateSel|[box4]", LassoBox(app, "box5"));
-                Assert.Equal(-1, Box(app, "box5").ctrlType);
+                Assert.Equal(-1, app.Box("box5").ctrlType);
                 Assert.Equal("updateSel|[box4,box5]", ClickBox(app, "box5"));
-                Assert.Equal(0, Box(app, "box5").ctrlType);
+                Assert.Equal(0, app.Box("box5").ctrlType);
 
                 // The last box taken out deletes the set; a click on a plain checkbox with no set
                 // selected starts a new one.
                 Tell(app, "CBCBoxSets", app.JsFile, "newCBCSelIndex|1");
-                Assert.True(Box(app, "box12").leftBoxSel);
+                Assert.True(app.Box("box12").leftBoxSel);
                 Assert.Equal("delBoxSet|1", ClickBox(app, "box12"));
-                Assert.Equal(-1, Box(app, "box12").ctrlType);
+                Assert.Equal(-1, app.Box("box12").ctrlType);
                 Assert.Equal("newCHSet|[box12]", LassoBox(app, "box12"));
                 Assert.Equal(new[] { "box4,box5", "box12" }, app.Get<Selections.BoxSelections>("boxSel").cbcBoxSetsList);
                 Assert.Empty(app.Dialogs);
@@ -270,9 +270,9 @@ namespace CalcHelper.Tests
                 Assert.True(app.Get<ToolStripButton>("refreshBtn").Enabled);
 
                 app.Click("refreshBtn");
-                Assert.Equal(Doc(app).calcs, Box(app, "box3").ctrlType);
+                Assert.Equal(Doc(app).calcs, app.Box("box3").ctrlType);
                 Bitmap page = (Bitmap)app.Get<PictureBox>("pictureBox1").Image;
-                Point p = Centre(Box(app, "box3"));
+                Point p = Centre(app.Box("box3"));
                 Assert.Equal(Color.GreenYellow.ToArgb(), page.GetPixel(p.X - 5, p.Y).ToArgb());
                 Assert.Contains("padIt(text)", Doc(app).codeNavDocFcns);
                 Assert.Equal(new[] { "box98" }, Doc(app).codeNavOrphanBoxes);
@@ -351,24 +351,24 @@ namespace CalcHelper.Tests
                 ToolBelt toolBelt = app.Get<ToolBelt>("toolBelt");
                 Assert.Equal(ToolBelt.tbTabPage.fcnPick, toolBelt.tabPage);
 
-                ListBox fcnNames = TbGet<ListBox>(toolBelt, "fcnNameList");
+                ListBox fcnNames = app.Belt<ListBox>("fcnNameList");
                 Assert.Equal(new[] { "isBlank", "roundTo" }, fcnNames.Items.Cast<string>());
                 fcnNames.SelectedIndex = 1;
-                Assert.StartsWith("function roundTo(value, places) {", TbGet<TextBox>(toolBelt, "fcnCodeTextBox").Text);
+                Assert.StartsWith("function roundTo(value, places) {", app.Belt<TextBox>("fcnCodeTextBox").Text);
                 Assert.Equal("Fcn-roundTo", Insert(app, toolBelt, "insertFcnCodeBtn_Click"));
                 Assert.Equal("FcnCall-roundTo", Insert(app, toolBelt, "insertFcnCallBtn_Click"));
 
                 app.Click("snipPickToolStripMenuItem");
                 Assert.Equal(ToolBelt.tbTabPage.snipPick, toolBelt.tabPage);
-                ListBox categories = TbGet<ListBox>(toolBelt, "snipCatList");
-                ListBox prefixes = TbGet<ListBox>(toolBelt, "snipPrefixList");
+                ListBox categories = app.Belt<ListBox>("snipCatList");
+                ListBox prefixes = app.Belt<ListBox>("snipPrefixList");
                 Assert.Equal(new[] { "Math Helpers", "String Helpers" }, categories.Items.Cast<string>());
                 Assert.Equal(new[] { "capmax", "round2" }, prefixes.Items.Cast<string>());
                 prefixes.SelectedIndex = 1;
                 Assert.Equal("Math-round2", Insert(app, toolBelt, "snipInsertBtn_Click"));
                 categories.SelectedIndex = 1;
                 Assert.Equal(new[] { "padleft" }, prefixes.Items.Cast<string>());
-                Assert.StartsWith("Left-pad", TbGet<TextBox>(toolBelt, "snipDescTextBox").Text);
+                Assert.StartsWith("Left-pad", app.Belt<TextBox>("snipDescTextBox").Text);
                 Assert.Equal("Str-padLeft", Insert(app, toolBelt, "snipInsertBtn_Click"));
             }
         }
@@ -396,7 +396,7 @@ namespace CalcHelper.Tests
                 DocumentMode(app);
                 app.Click("fcnPickToolStripMenuItem");
                 ToolBelt toolBelt = app.Get<ToolBelt>("toolBelt");
-                Assert.Equal("Calc Helper was not able to load the Function Picker code snippets", TbGet<Label>(toolBelt, "fcnSnipPickSelLbl").Text);
+                Assert.Equal("Calc Helper was not able to load the Function Picker code snippets", app.Belt<Label>("fcnSnipPickSelLbl").Text);
                 int dialogs = app.Dialogs.Count;
                 toolBelt.GetType().GetMethod("insertFcnCodeBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(toolBelt, new object[] { null, EventArgs.Empty });
                 toolBelt.GetType().GetMethod("snipInsertBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(toolBelt, new object[] { null, EventArgs.Empty });
@@ -459,13 +459,6 @@ namespace CalcHelper.Tests
             return app.Editor.Received.Skip(seen).LastOrDefault(m => m.Command == command);
         }
 
-        private static Field Box(AppSession app, string box)
-        {
-            PageArray pa = app.Get<PageArray>("pa1");
-            List<Field> fields = null;
-            pa.GetFieldArrayRef(pa.GetBoxPageNum(box) - 1, ref fields);
-            return fields[pa.GetBoxFieldArrayIndex(box)];
-        }
 
         private static Point Centre(Field field)
         {
@@ -478,7 +471,7 @@ namespace CalcHelper.Tests
         /// </summary>
         private static string ClickBox(AppSession app, string box)
         {
-            Point p = Centre(Box(app, box));
+            Point p = Centre(app.Box(box));
             return Mouse(app, p, p);
         }
 
@@ -487,29 +480,18 @@ namespace CalcHelper.Tests
         /// </summary>
         private static string LassoBox(AppSession app, string box)
         {
-            RectangleF r = Box(app, box).sbox;
+            RectangleF r = app.Box(box).sbox;
             return Mouse(app, new Point((int)r.Left - 4, (int)r.Top - 4), new Point((int)r.Right + 4, (int)r.Bottom + 4));
         }
 
         private static string Mouse(AppSession app, Point from, Point to)
         {
-            PictureBox pictureBox = app.Get<PictureBox>("pictureBox1");
             int seen = app.Editor.Received.Count;
-            app.Call("pictureBox1_MouseDown", pictureBox, new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
-            if (to != from)
-            {
-                app.Call("pictureBox1_MouseMove", pictureBox, new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
-            }
-            app.Call("pictureBox1_MouseClick", pictureBox, new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
-            app.Call("pictureBox1_MouseUp", pictureBox, new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+            app.Mouse(from, to);
             AppSession.Pump(() => app.Editor.Received.Skip(seen).Any(m => m.Command == "BoxSelCBC"));
             return app.Editor.Received.Skip(seen).LastOrDefault(m => m.Command == "BoxSelCBC")?.Data;
         }
 
-        private static T TbGet<T>(ToolBelt toolBelt, string field)
-        {
-            return (T)typeof(ToolBelt).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(toolBelt);
-        }
 
         /// <summary>
         /// Picks a Code Navigator list entry and clicks it; returns the command sent and the
@@ -519,7 +501,7 @@ namespace CalcHelper.Tests
         {
             ToolBelt toolBelt = app.Get<ToolBelt>("toolBelt");
             int seen = app.Editor.Received.Count;
-            TbGet<ListBox>(toolBelt, list).SelectedIndex = index;
+            app.Belt<ListBox>(list).SelectedIndex = index;
             typeof(ToolBelt).GetMethod(list + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(toolBelt, new object[] { null, EventArgs.Empty });
             AppSession.Pump(() => app.Editor.Received.Skip(seen).Any(m => m.Command.StartsWith("GotoCode")));
             CTMessage sent = app.Editor.Received.Skip(seen).FirstOrDefault(m => m.Command.StartsWith("GotoCode"));
