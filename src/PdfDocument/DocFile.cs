@@ -809,31 +809,16 @@ namespace PdfDocument
                     docBoxes = docBoxes.Distinct().ToList<string>();
                     orphanBoxes = docBoxes.Except(docBoxList).ToList<string>();
                 }
-                // The add pass for each control type runs before its removal pass. The first
+                // Every control type's removal pass runs before the add passes, so a box that
+                // moves from one list to another ends with the type of its new list. The first
                 // failure skips every later pass, and the snapshots are then left unchanged, so
                 // the next refresh retries against the old state.
                 if (refresh)
                 {
-                    dif1 = cbcBoxes.Except(cbcStateBoxes).ToList();
+                    dif1 = cbcStateBoxes.Except(cbcBoxes).ToList();
                     if (dif1.Count > 0)
                     {
-                        boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, chkBoxCtrl, true);
-                    }
-                    if (boolOK)
-                    {
-                        dif1 = cbcStateBoxes.Except(cbcBoxes).ToList();
-                        if (dif1.Count > 0)
-                        {
-                            boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, chkBoxCtrl, false);
-                        }
-                    }
-                    if (boolOK)
-                    {
-                        dif1 = bfcBoxes.Except(bfcStateBoxes).ToList();
-                        if (dif1.Count > 0)
-                        {
-                            boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, blueField, true);
-                        }
+                        boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, chkBoxCtrl, false);
                     }
                     if (boolOK)
                     {
@@ -841,14 +826,6 @@ namespace PdfDocument
                         if (dif1.Count > 0)
                         {
                             boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, blueField, false);
-                        }
-                    }
-                    if (boolOK)
-                    {
-                        dif1 = dfBoxes.Except(dfStateBoxes).ToList();
-                        if (dif1.Count > 0)
-                        {
-                            boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, dataflow, true);
                         }
                     }
                     if (boolOK)
@@ -861,18 +838,42 @@ namespace PdfDocument
                     }
                     if (boolOK)
                     {
-                        dif1 = calcBoxes.Except(calcStateBoxes).ToList();
-                        if (dif1.Count > 0)
-                        {
-                            boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, calcs, true);
-                        }
-                    }
-                    if (boolOK)
-                    {
                         dif1 = calcStateBoxes.Except(calcBoxes).ToList();
                         if (dif1.Count > 0)
                         {
                             boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, calcs, false);
+                        }
+                    }
+                    if (boolOK)
+                    {
+                        dif1 = cbcBoxes.Except(cbcStateBoxes).ToList();
+                        if (dif1.Count > 0)
+                        {
+                            boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, chkBoxCtrl, true);
+                        }
+                    }
+                    if (boolOK)
+                    {
+                        dif1 = bfcBoxes.Except(bfcStateBoxes).ToList();
+                        if (dif1.Count > 0)
+                        {
+                            boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, blueField, true);
+                        }
+                    }
+                    if (boolOK)
+                    {
+                        dif1 = dfBoxes.Except(dfStateBoxes).ToList();
+                        if (dif1.Count > 0)
+                        {
+                            boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, dataflow, true);
+                        }
+                    }
+                    if (boolOK)
+                    {
+                        dif1 = calcBoxes.Except(calcStateBoxes).ToList();
+                        if (dif1.Count > 0)
+                        {
+                            boolOK = ProcessBoxCtrl(ref pa1, ref pdf1, ref pa2, ref pdf2, ref dif1, calcs, true);
                         }
                     }
                 }

@@ -263,7 +263,7 @@ namespace CalcHelper.Tests
             using (var app = new AppSession())
             {
                 string js = File.ReadAllText(app.JsFile)
-                    .Replace("var calc_controlled = [\"box3\"];", "var calc_controlled = [];")
+                    .Replace("var calc_controlled = [\"box3\"];", "var calc_controlled = [\"box2\"];")
                     .Replace("box99", "box98") + "\nfunction padIt(text) {\n    return text;\n}\n";
                 File.WriteAllText(app.JsFile, js);
                 Tell(app, "SaveDoc", app.JsFile);
@@ -274,6 +274,10 @@ namespace CalcHelper.Tests
                 Bitmap page = (Bitmap)app.Get<PictureBox>("pictureBox1").Image;
                 Point p = Centre(app.Box("box3"));
                 Assert.Equal(Color.GreenYellow.ToArgb(), page.GetPixel(p.X - 5, p.Y).ToArgb());
+                // box2 moves the other way, from the calcs into the earlier calc_controlled list.
+                Assert.Equal(Doc(app).blueField, app.Box("box2").ctrlType);
+                p = Centre(app.Box("box2"));
+                Assert.Equal(Color.CornflowerBlue.ToArgb(), page.GetPixel(p.X - 5, p.Y).ToArgb());
                 Assert.Contains("padIt(text)", Doc(app).codeNavDocFcns);
                 Assert.Equal(new[] { "box98" }, Doc(app).codeNavOrphanBoxes);
                 Assert.True(app.Get<ToolStripButton>("orphanBoxesBtn").Enabled);
