@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
@@ -157,7 +157,9 @@ namespace CTNet
                     IPEndPoint remote_ep = new IPEndPoint(ipAddress, port);
                     // Create a TCP/IP socket.
                     client = new Socket(ipAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-                    // Connect to the remote endpoint.
+                    // Connect to the remote endpoint. The wait handles are static, so a signal
+                    // from an earlier connect is cleared first.
+                    connectDone.Reset();
                     client.BeginConnect(remote_ep, new AsyncCallback(ConnectCallback), client);
                     // This waits with no timeout. ConnectCallback always sets connectDone, on
                     // success and on failure, so this wait cannot hang once BeginConnect has
@@ -169,9 +171,10 @@ namespace CTNet
                     }
                     else
                     {
+                        sendMsgDone.Reset();
                         SendConnectMsg();
                         // sendMsgDone is set by SendCallback for any completed send, not only for
-                        // the Connect message. It is never reset here.
+                        // the Connect message.
                         if (sendMsgDone.WaitOne(10000))
                         {
                             // Reset before the receive starts, so that only ConnectAck from a
@@ -360,8 +363,9 @@ namespace CTNet
                 // Every outgoing message is stamped "CH". The server's messages are expected to
                 // carry ids starting with "VSC".
                 msg.Id = "CH";
-                // generate message
-                string jsonString = JsonConvert.SerializeObject(msg);
+                // generate message; non-ASCII characters are written as \u escapes, which the
+                // JSON decoder turns back into the characters.
+                string jsonString = JsonConvert.SerializeObject(msg, new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeNonAscii });
                 // Convert the string data to byte data using ASCII encoding.
                 byte[] byteJsonData = Encoding.ASCII.GetBytes(jsonString);
                 // generate header
@@ -477,40 +481,54 @@ namespace CTNet
 
         public void AsyncReadCallback(IAsyncResult ar)
         {
-            // Retrieve the state object and the client socket and read data from the remote device.
-            StateObject statObj = (StateObject)ar.AsyncState;
-            Socket skt = statObj.workSocket;
-            int bytesRead = skt.EndReceive(ar);
-            // A zero-byte read means the server closed the connection. No new receive is posted,
-            // so this chain ends.
-            if (bytesRead > 0)
+            try
             {
-                statObj.BufStream.Write(statObj.buffer, 0, bytesRead);
-                statObj.toReceive -= bytesRead;
-                if (statObj.toReceive > 0)  // need to read more
+                // Retrieve the state object and the client socket and read data from the remote device.
+                StateObject statObj = (StateObject)ar.AsyncState;
+                Socket skt = statObj.workSocket;
+                int bytesRead = skt.EndReceive(ar);
+                // A zero-byte read means the server closed the connection. No new receive is posted,
+                // so this chain ends.
+                if (bytesRead > 0)
                 {
-                    Array.Clear(statObj.buffer, 0, statObj.buffer.Length);
-                    // Each read is capped at the bytes still owed, so bytes of the next message
-                    // are never pulled into this one. Example: len 20000 reads 8192, then 8192,
-                    // then 3616.
-                    skt.BeginReceive(statObj.buffer, 0, Math.Min(statObj.buffer.Length, statObj.toReceive), 0, new AsyncCallback(AsyncReadCallback), statObj);
+                    statObj.BufStream.Write(statObj.buffer, 0, bytesRead);
+                    statObj.toReceive -= bytesRead;
+                    if (statObj.toReceive > 0)  // need to read more
+                    {
+                        Array.Clear(statObj.buffer, 0, statObj.buffer.Length);
+                        // Each read is capped at the bytes still owed, so bytes of the next message
+                        // are never pulled into this one. Example: len 20000 reads 8192, then 8192,
+                        // then 3616.
+                        skt.BeginReceive(statObj.buffer, 0, Math.Min(statObj.buffer.Length, statObj.toReceive), 0, new AsyncCallback(AsyncReadCallback), statObj);
+                    }
+                    else  // finished reading message
+                    {
+                        statObj.BufStream.Position = 0;
+                        string jsonStr = Encoding.UTF8.GetString(statObj.BufStream.ToArray());
+                        statObj.BufStream.Close();
+                        statObj.message = JsonConvert.DeserializeObject<CTMessage>(jsonStr);
+                        // Reset before the message is processed, so that the signal a ConnectAck sets
+                        // stays set until StartClient's wait has seen it.
+                        receiveMsgDone.Reset();
+                        try
+                        {
+                            ProcessMessage(skt, statObj.message);
+                        }
+                        finally
+                        {
+                            // A new header read is posted only after the message has been processed,
+                            // also when processing it failed. Messages are therefore handled one at a
+                            // time, in order, on the socket callback thread.
+                            ReceiveAsync(skt);
+                        }
+                    }
                 }
-                else  // finished reading message
-                {
-                    statObj.BufStream.Position = 0;
-                    string jsonStr = Encoding.ASCII.GetString(statObj.BufStream.ToArray());
-                    statObj.BufStream.Close();
-                    statObj.message = JsonConvert.DeserializeObject<CTMessage>(jsonStr);
-                    // Reset before the message is processed, so that the signal a ConnectAck sets
-                    // stays set until StartClient's wait has seen it.
-                    receiveMsgDone.Reset();
-                    ProcessMessage(skt, statObj.message);
-
-                    // A new header read is posted only after the message has been processed.
-                    // Messages are therefore handled one at a time, in order, on the socket
-                    // callback thread.
-                    ReceiveAsync(skt);
-                }
+            }
+            catch (Exception e)
+            {
+                // An exception left on this callback thread would end the program: a socket closed
+                // while a read was pending, or a message that could not be processed.
+                Console.WriteLine(e.ToString());
             }
         }
         

@@ -1,7 +1,7 @@
 // CalcToolServer: a stand-in for the editor (Visual Studio Code) and its Calc Tool Server
 // extension, for trying Calc Helper here. It is the server side of the protocol that
 // src/CTNet/CTClient.cs speaks: every message is a 4-byte little-endian length followed by the
-// ASCII JSON of a CTMessage.
+// JSON of a CTMessage (UTF-8 from here; Calc Helper writes characters beyond ASCII as \u escapes).
 //
 // Usage, run from the folder that should be Calc Helper's current folder:
 //     mono CalcToolServer.exe <path to abcd1234.js>
@@ -266,7 +266,7 @@ namespace CalcToolServer
             message.Command = command;
             message.FileName = fileName;
             message.Data = data;
-            byte[] jsonData = Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(message));
+            byte[] jsonData = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(message));
             // CTClient reads the 4-byte header in one read, so header and body go in one write.
             byte[] msgData = new byte[4 + jsonData.Length];
             BitConverter.GetBytes(jsonData.Length).CopyTo(msgData, 0);

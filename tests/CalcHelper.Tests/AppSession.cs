@@ -77,7 +77,7 @@ namespace CalcHelper.Tests
         public void Send(string command, string fileName, string data = "")
         {
             var msg = new CTMessage { Id = "VSC", Command = command, FileName = fileName, Data = data };
-            byte[] body = Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(msg));
+            byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(msg));
             lock (listener)
             {
                 socket.Send(BitConverter.GetBytes(body.Length).Concat(body).ToArray());
@@ -145,7 +145,8 @@ namespace CalcHelper.Tests
         // Where Form1 reads the snippet files; on Linux, file names in the current folder.
         public const string CodeSnippetsFile = @"\\fileserver.example\Updates\VisualStudioCode\snippets.json";
         public const string FcnSnippetsFile = @"\\fileserver.example\Updates\VisualStudioCode\functions.json";
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "calchelpertests", Guid.NewGuid().ToString("N"));
+        // A folder name with a letter beyond ASCII, as a user's folder can have.
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "calchelpertests", "é" + Guid.NewGuid().ToString("N"));
         public readonly string JsFile;
         public readonly EditorListener Editor;
         public readonly Form1 Form;
@@ -162,12 +163,6 @@ namespace CalcHelper.Tests
             File.Copy(Path.Combine(Folder, "functions.json"), FcnSnippetsFile, true);
             Editor = new EditorListener();
 
-            // One CTClient per process is what the program knows: its static wait handles start
-            // unset there.
-            foreach (string name in new[] { "connectDone", "sendMsgDone", "receiveMsgDone" })
-            {
-                ((ManualResetEvent)typeof(CTClient).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Reset();
-            }
             string[] args = { JsFile, "VSC" };
             Type program = typeof(Form1).Assembly.GetType("CalcHelper.Program");
             if (!(bool)program.GetMethod("ProcessArgs").Invoke(null, new object[] { args }))

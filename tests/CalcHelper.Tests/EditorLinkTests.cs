@@ -191,6 +191,9 @@ namespace CalcHelper.Tests
                 Tell(app, "OpenDoc", app.JsFile);
                 Assert.False(Client(app).vscodeLock);
                 Assert.True(app.Get<ToolStripMenuItem>("toolsToolStripMenuItem").Enabled);
+                // A notice with no file name changes nothing, and the notices after it are handled.
+                Tell(app, "OpenDoc", "");
+                Assert.False(Client(app).vscodeLock);
                 Assert.Equal("Connected To Vscode File", app.Get<ToolStripLabel>("vsCodeIconLbl").ToolTipText);
 
                 Tell(app, "SaveDoc", other);
