@@ -434,6 +434,7 @@ namespace CalcHelper
           // For example, (50,40) and (10,70) give X=10, Y=40, W=40, H=30.
           pdf.lassoRect = GetRectangle( pdf.mDown, location );
           pb.DrawRectangle( p, pdf.lassoRect );
+          p.Dispose();
         } // using( Graphics pb = pdf.pictureBox.CreateGraphics() )
       }
     }

@@ -217,10 +217,9 @@ namespace CalcHelper
                             // guarantees ctrlBoxes holds at most one name here.
                             for ( int index = 0; index < boxSel.cbcBoxSetsList.Count; index++ )
                             {
-                                // Contains is a substring test on the comma-joined set string, not
-                                // an exact match on a box name. A name that is part of a longer
-                                // name in an earlier set will match that set.
-                                if ( boxSel.cbcBoxSetsList[index].Contains ( ctrlBoxes[0] ) )
+                                // The comma-joined set string is split, so only an exact box name
+                                // matches, not a part of a longer name in an earlier set.
+                                if ( boxSel.cbcBoxSetsList[index].Split ( ',' ).Contains ( ctrlBoxes[0] ) )
                                 {
                                     selIndex = index;
                                     boxSel.cbcSelections = cbcSelection.selCtrlBoxSet;
@@ -319,7 +318,7 @@ namespace CalcHelper
                                         {
                                             for ( int index = 0; index < boxSel.cbcBoxSetsList.Count; index++ )
                                             {
-                                                if ( boxSel.cbcBoxSetsList[index].Contains ( ff.ref_name ) )
+                                                if ( boxSel.cbcBoxSetsList[index].Split ( ',' ).Contains ( ff.ref_name ) )
                                                 {
                                                     ctrlTypeIndex = index;
                                                     boxSel.cbcSelections = cbcSelection.selCtrlBoxSet;

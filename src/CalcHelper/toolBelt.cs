@@ -156,12 +156,12 @@ namespace CalcHelper
                         }
 
                         // Filter out the unselected boxes.
-                        newWaitBoxes = boxSelTextBox.Text.Replace(" ", "").Split(',').ToList();
+                        newWaitBoxes = boxSelTextBox.Text.Replace(" ", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                         foreach (string box in e.boxes)
                         {
                             if (newWaitBoxes.Contains(box))
                             {
-                                newWaitBoxes.Remove(box);
+                                newWaitBoxes.RemoveAll(b => b == box);
                             }
                         }
 

@@ -151,13 +151,15 @@ namespace CalcHelper.Tests
         public readonly EditorListener Editor;
         public readonly Form1 Form;
 
-        public AppSession()
+        /// <param name="prepare">changes the copied sample before Calc Helper starts</param>
+        public AppSession(Action<string> prepare = null)
         {
             Directory.CreateDirectory(Folder);
             foreach (string f in Directory.GetFiles(DocumentTests.SampleDir))
             {
                 File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
             }
+            prepare?.Invoke(Folder);
             JsFile = Path.Combine(Folder, "abcd1234.js");
             File.Copy(Path.Combine(Folder, "snippets.json"), CodeSnippetsFile, true);
             File.Copy(Path.Combine(Folder, "functions.json"), FcnSnippetsFile, true);

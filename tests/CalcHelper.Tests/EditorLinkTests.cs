@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using CTNet;
 using PdfDocument;
@@ -89,6 +90,37 @@ namespace CalcHelper.Tests
                 Assert.Equal("newCHSet|[box12]", LassoBox(app, "box12"));
                 Assert.Equal(new[] { "box4,box5", "box12" }, app.Get<Selections.BoxSelections>("boxSel").cbcBoxSetsList);
                 Assert.Empty(app.Dialogs);
+            }
+        }
+
+        // Job 1: a colored box opens the set that holds its name, not an earlier set that holds a
+        // longer name (box12 begins with box1), by a click and by a lasso.
+        [Fact]
+        public void AColoredBoxOpensItsOwnSet()
+        {
+            using (var app = new AppSession(folder =>
+            {
+                string zip = Path.Combine(folder, "ABCD1234.zip");
+                using (var z = Ionic.Zip.ZipFile.Read(zip))
+                {
+                    var xml = new MemoryStream();
+                    z["doc.xml"].Extract(xml);
+                    z.UpdateEntry("doc.xml", Encoding.UTF8.GetString(xml.ToArray()).Replace("<text ref=\"box1\" justification=\"left\">", "<text ref=\"box1\" justification=\"left\" checkbox=\"true\">"));
+                    z.Save();
+                }
+                string js = Path.Combine(folder, "abcd1234.js");
+                File.WriteAllText(js, File.ReadAllText(js).Replace("[[\"box4\",\"box5\"],[\"box12\"]]", "[[\"box12\"],[\"box1\"]]")
+                    .Replace("SFForms.StorageManager.setValue(formInstanceId, 'box1', entity.name);", ""));
+            }))
+            {
+                Notice(app, "CBCBoxSel", app.JsFile, "", "CBCBoxSelAck");
+                Assert.Equal("boxSets|[box12]![box1]", Notice(app, "CBCBoxSel", "ChkBoxSetsReq", "", "BoxSelCBC").Data);
+                Assert.Equal("newCHSelIndex|1", ClickBox(app, "box1"));
+
+                Tell(app, "CBCBoxSelOff", app.JsFile);
+                Notice(app, "CBCBoxSel", app.JsFile, "", "CBCBoxSelAck");
+                Notice(app, "CBCBoxSel", "ChkBoxSetsReq", "", "BoxSelCBC");
+                Assert.Equal("newCHSelIndex|1", LassoBox(app, "box1"));
             }
         }
 
