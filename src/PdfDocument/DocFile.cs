@@ -233,17 +233,16 @@ namespace PdfDocument
                                         entry.Value.snipDescs.Clear();
                                         entry.Value.snipBodys.Clear();
                                         // Sorting goes by prefix, and the other lists are rebuilt
-                                        // through IndexOf. With duplicate prefixes, every copy
-                                        // maps to the first original index, so the names,
-                                        // descriptions and bodies of the later duplicates are
-                                        // replaced by the first one's. For example, prefixes [b,
-                                        // a, a] with names [N0, N1, N2] become [a, a, b] with
-                                        // names [N1, N1, N0].
+                                        // through IndexOf. A prefix that has been used is blanked,
+                                        // so a duplicate maps to the next original index. For
+                                        // example, prefixes [b, a, a] with names [N0, N1, N2]
+                                        // become [a, a, b] with names [N1, N2, N0].
                                         entry.Value.snipPrefixes.Sort();
                                         int i;
                                         foreach (string pre in entry.Value.snipPrefixes)
                                         {
                                             i = origPrefixes.IndexOf(pre);
+                                            origPrefixes[i] = null;
                                             entry.Value.snipNames.Add(origNames[i]);
                                             entry.Value.snipDescs.Add(origDescs[i]);
                                             entry.Value.snipBodys.Add(origBodys[i]);

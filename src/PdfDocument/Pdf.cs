@@ -337,6 +337,7 @@ namespace PdfDocument {
                                 } else {
                                     g.DrawString(txt, font, textBrush, fld.sbox, strFormat);
                                 }
+                                font.Dispose();
                                 // The flags are cleared once they have been used because they
                                 // carry over from one loop pass to the next and are only set again
                                 // for text fields.
@@ -351,6 +352,7 @@ namespace PdfDocument {
                                         multiline = false;
                                     }
                                     g.DrawString(txt, font, textBrush, fld.sbox, strFormat);
+                                    font.Dispose();
                                 }
                             }
                         } finally {
@@ -376,6 +378,9 @@ namespace PdfDocument {
                     MessageBox.Show(ex.ToString(), "ShowPage():", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            boxPen.Dispose();
+            textBrush.Dispose();
+            strFormat.Dispose();
         }
 
         /// <summary>
