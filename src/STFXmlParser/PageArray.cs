@@ -511,15 +511,14 @@ namespace STFXmlParser
             {
                 docContent += "<?xml version=\"1.0\" encoding=\"ISO-8859-1\" standalone=\"no\"?>\n";
                 docContent += "<!DOCTYPE form SYSTEM \"http://cdn.stf.com/dtd/xml_pdf_form_2.dtd\">\n";
-                // STFName is inserted as it is, with no XML escaping of quotes or ampersands.
-                docContent += "<form ref=\"" + STFName + "\">\n";
+                // STFName is escaped, so quotes, ampersands and angle brackets stay well-formed.
+                docContent += "<form ref=\"" + System.Security.SecurityElement.Escape(STFName) + "\">\n";
                 docContent += fullPageContent;
                 docContent += "</form>";
                 try
                 {
-                    // The bytes are UTF-8 even though the header declares ISO-8859-1, so any
-                    // non-ASCII text is written as UTF-8.
-                    byte[] content = System.Text.Encoding.UTF8.GetBytes(docContent);
+                    // The bytes are ISO-8859-1, as the header declares.
+                    byte[] content = System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes(docContent);
                     // FileMode.Create truncates an existing file, so a failure during the write
                     // can leave it partly written.
                     using (FileStream file_stream = new FileStream(FileName, FileMode.Create, System.IO.FileAccess.ReadWrite))

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -145,6 +146,7 @@ namespace STFXmlParser
             // here alone would make hidden fields load as visible.
             if (!visible) ret += " visable=\"false\"";
             if (!editable) ret += " editable=\"false\"";
+            if (link_page != 0) ret += " link=\"" + link_page + "\"";
             if (!(tc == text_case.mixed)) ret += " case=\"" + (tc == text_case.upper ? "upper\"" : "lower\"");
 
             // Only non-default states are written: insert_commas true and unlocked is the default
@@ -176,7 +178,8 @@ namespace STFXmlParser
             // the CDATA section early.
             if (data.Length == 0) ret += "<data/>\n";
             else ret += "<data><![CDATA[" + data + "]]></data>\n";
-            ret += "<bbox left=\"" + bbox.left + "\" top=\"" + bbox.top + "\" right=\"" + bbox.right + "\" bottom=\"" + bbox.bottom + "\"/>\n";
+            ret += "<bbox left=\"" + bbox.left.ToString(CultureInfo.InvariantCulture) + "\" top=\"" + bbox.top.ToString(CultureInfo.InvariantCulture) +
+                "\" right=\"" + bbox.right.ToString(CultureInfo.InvariantCulture) + "\" bottom=\"" + bbox.bottom.ToString(CultureInfo.InvariantCulture) + "\"/>\n";
             ret += "<font size=\"" + font_size + "\"";
             if (font_bold && font_italic) ret += " style=\"bolditalic\"";
             else if (font_bold) ret += " style=\"bold\"";
@@ -516,16 +519,16 @@ namespace STFXmlParser
                     switch (kvp.Key)
                     {
                         case "left":
-                            left = (float)Convert.ToDouble(kvp.Value);
+                            left = (float)Convert.ToDouble(kvp.Value, CultureInfo.InvariantCulture);
                             break;
                         case "right":
-                            right = (float)Convert.ToDouble(kvp.Value);
+                            right = (float)Convert.ToDouble(kvp.Value, CultureInfo.InvariantCulture);
                             break;
                         case "top":
-                            top = (float)Convert.ToDouble(kvp.Value);
+                            top = (float)Convert.ToDouble(kvp.Value, CultureInfo.InvariantCulture);
                             break;
                         case "bottom":
-                            bottom = (float)Convert.ToDouble(kvp.Value);
+                            bottom = (float)Convert.ToDouble(kvp.Value, CultureInfo.InvariantCulture);
                             break;
                     }
                 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using PdfDocument;
 using STFXmlParser;
@@ -56,6 +58,39 @@ namespace CalcHelper.Tests
             }
             finally
             {
+                docFile.CleanupFiles();
+            }
+        }
+
+        // A document written back by WriteXML reads back the same: text beyond ASCII, a link and
+        // fractional coordinates, also where the decimal separator is a comma.
+        [Fact]
+        public void AWrittenDocumentReadsBackTheSame()
+        {
+            var docFile = new DocFile(Path.Combine(SampleDir, "ABCD1234.zip"), Path.Combine(SampleDir, "abcd1234.js"), "", "");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.True(docFile.ExtractFiles());
+                PageArray pa = null;
+                Assert.True(docFile.GetXmlData(ref pa));
+                var box1 = (TextField)pa.GetFieldArray(0)[0];
+                box1.data = "§ 12";
+                box1.link_page = 2;
+                box1.bbox = new FloatRect(72.5f, 720, 300, 702.25f);
+                Assert.True(pa.WriteXML(docFile.xmlFile));
+
+                Assert.True(docFile.GetXmlData(ref pa));
+                box1 = (TextField)pa.GetFieldArray(0)[0];
+                Assert.Equal("§ 12", box1.data);
+                Assert.Equal(2u, box1.link_page);
+                Assert.Equal(72.5f, box1.bbox.left);
+                Assert.Equal(702.25f, box1.bbox.bottom);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
                 docFile.CleanupFiles();
             }
         }
