@@ -643,14 +643,14 @@ namespace Selections
                 // occurs with blinking, it's not a selection flag
                 if (viewPdf)             
                 {
-                    // The existing object is reused for the new box, but ctrlType is not copied
-                    // from ctrlBoxSel.
+                    // The existing object is reused for the new box.
                     if (rightCtrlBoxSel.box != ctrlBoxSel.box)
                     {
                         // New hot box paired to old box, reset old box to normal, add new box
                         rightCtrlBoxSel.box = ctrlBoxSel.box;
                         rightCtrlBoxSel.paIndex = ctrlBoxSel.paIndex;
                         rightCtrlBoxSel.faIndex = ctrlBoxSel.faIndex;
+                        rightCtrlBoxSel.ctrlType = ctrlBoxSel.ctrlType;
                     }
                     else
                     {

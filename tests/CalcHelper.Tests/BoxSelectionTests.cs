@@ -198,6 +198,8 @@ namespace CalcHelper.Tests
                 Assert.Equal("ToFirstLine", app.WaitFor("GotoCodeCloseFind").Data);
                 Assert.StartsWith(@"\s*SFForms\.StorageManager\.setValue\(\s*formInstanceId\s*,(\s*[""']box1[""']", Sends(app, "GotoCode", () => Click(app, "box1", MouseButtons.Right)));
                 Assert.Equal(@"^\s*box2\s*=(?!=).+", Sends(app, "GotoCode", () => Click(app, "box2", MouseButtons.Right)));
+                // The hot box that replaces another takes its own control type.
+                Assert.Equal(app.Box("box2").ctrlType, app.Get<Selections.BoxSelections>("boxSel").rightCtrlBoxSel.ctrlType);
                 Assert.Equal(1, Count(app, "BoxSelDOC"));
             }
         }
