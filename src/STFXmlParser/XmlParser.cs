@@ -178,8 +178,7 @@ namespace STFXmlParser
             // the CDATA section early.
             if (data.Length == 0) ret += "<data/>\n";
             else ret += "<data><![CDATA[" + data + "]]></data>\n";
-            ret += "<bbox left=\"" + bbox.left.ToString(CultureInfo.InvariantCulture) + "\" top=\"" + bbox.top.ToString(CultureInfo.InvariantCulture) +
-                "\" right=\"" + bbox.right.ToString(CultureInfo.InvariantCulture) + "\" bottom=\"" + bbox.bottom.ToString(CultureInfo.InvariantCulture) + "\"/>\n";
+            ret += string.Format(CultureInfo.InvariantCulture, "<bbox left=\"{0}\" top=\"{1}\" right=\"{2}\" bottom=\"{3}\"/>\n", bbox.left, bbox.top, bbox.right, bbox.bottom);
             ret += "<font size=\"" + font_size + "\"";
             if (font_bold && font_italic) ret += " style=\"bolditalic\"";
             else if (font_bold) ret += " style=\"bold\"";
